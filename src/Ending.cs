@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class Ending : MonoBehaviour
+{
+    bool t=true;
+    private void OnTriggerStay2D(Collider2D collider)
+    {
+        // Runs ForestScene only once per instance, for any collider staying inside.
+        if (t)
+        {
+            TalkScripts.Instance.ForestScene();
+
+            t = false;
+        }
+    }
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
