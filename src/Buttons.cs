@@ -10,6 +10,7 @@ public class Buttons : MonoBehaviour
         GameObject targetObj = Interaction.TargetObject;
         Debug.Log("Biere wybrany obiekt " + targetObj);
         PlayerInventory.instance.AddItem(targetObj.GetComponent<InteractiveObjectType>().itemType);
+        GameManager.Instance.pickUp();
 
         if (targetObj.GetComponent<InteractiveObjectType>().itemType == ModeEnums.GameItems.Stick)
         {
@@ -122,6 +123,7 @@ public class Buttons : MonoBehaviour
                     PlayerObjectsInteraction.Instance.Fire.SetActive(true);
                     PlayerObjectsInteraction.Instance.Fire.GetComponent<SpriteRenderer>().enabled = true;
                     PlayerObjectsInteraction.Instance.Fire.GetComponent<SpriteRenderer>().transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
+                    GameManager.LastSceneIsAvailable = true;
                     Debug.Log("Rozpalam Serca iks de");
                 }
                 else
