@@ -109,6 +109,8 @@ public class ChangeRoom : MonoBehaviour
         if (fadeType)
         {
             PlayerMove.Instance.Stop();
+            // The fade pass clears its flags at once, so the door closes now; else each frame in it passes again.
+            doorIsOpen = false;
         }
 
         ModeEnums.Rooms startRoomType;

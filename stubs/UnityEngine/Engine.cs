@@ -46,13 +46,8 @@ namespace UnityEngine
         static void Frame()
         {
             frame++;
-            List<MonoBehaviour> behaviours = Active<MonoBehaviour>();
-            foreach (MonoBehaviour behaviour in behaviours.Where(behaviour => !behaviour.started))
-            {
-                behaviour.started = true;
-                Send(behaviour, "Start");
-            }
-            foreach (MonoBehaviour behaviour in behaviours)
+            StartNew();
+            foreach (MonoBehaviour behaviour in Active<MonoBehaviour>())
             {
                 if (behaviour.gameObject.activeInHierarchy)
                     Send(behaviour, "Update");
@@ -63,7 +58,18 @@ namespace UnityEngine
                     Resume(routine);
             }
             Triggers();
+            // What became active during the frame starts before the frame is shown, as in Unity.
+            StartNew();
             Input.clicked = false;
+        }
+
+        static void StartNew()
+        {
+            foreach (MonoBehaviour behaviour in Active<MonoBehaviour>().Where(behaviour => !behaviour.started))
+            {
+                behaviour.started = true;
+                Send(behaviour, "Start");
+            }
         }
 
         static void Triggers()
