@@ -140,7 +140,8 @@ public class GameTests
     public void RecipesShortOfOneIngredientTakeNothingAndFriedFishNeverCrafts()
     {
         Program.BuildScene();
-        foreach (ModeEnums.GameItems item in new[] { ModeEnums.GameItems.Stick, ModeEnums.GameItems.Eggs, ModeEnums.GameItems.Milk, ModeEnums.GameItems.Fish })
+        ModeEnums.GameItems[] items = { ModeEnums.GameItems.Stick, ModeEnums.GameItems.Eggs, ModeEnums.GameItems.Milk, ModeEnums.GameItems.Fish };
+        foreach (ModeEnums.GameItems item in items)
         {
             for (int i = 0; i < 4; i++)
                 PlayerInventory.instance.AddItem(item);
@@ -148,6 +149,6 @@ public class GameTests
         Assert.False(GameManager.TryCraftRecipe(ModeEnums.Recipe.Fire));
         Assert.False(GameManager.TryCraftRecipe(ModeEnums.Recipe.Eggs));
         Assert.False(GameManager.TryCraftRecipe(ModeEnums.Recipe.Fried_fish));
-        Assert.Equal(16, new[] { ModeEnums.GameItems.Stick, ModeEnums.GameItems.Eggs, ModeEnums.GameItems.Milk, ModeEnums.GameItems.Fish }.Sum(Count));
+        Assert.Equal(16, items.Sum(Count));
     }
 }

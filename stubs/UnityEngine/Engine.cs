@@ -110,8 +110,8 @@ namespace UnityEngine
         // Messages reach private methods too, as in Unity.
         internal static void Send(Component component, string method, params object[] arguments)
         {
-            MethodInfo info = component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (component is MonoBehaviour && info != null)
+            MethodInfo info = component is MonoBehaviour ? component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+            if (info != null)
                 info.Invoke(component, arguments);
         }
 
