@@ -94,6 +94,10 @@ public class ObjectSelection : MonoBehaviour
                 if (selectedObject.transform.GetChild(i).tag == "Oval")
                 {
                     Transform oval = selectedObject.transform.GetChild(i);
+                    if (highlightedOval != null && highlightedOval != oval)
+                    {
+                        DisableOval(highlightedOval);
+                    }
                     if (oval.GetComponent<SpriteRenderer>().enabled == false)
                     {
                         oval.GetComponent<SpriteRenderer>().enabled = true;

@@ -34,6 +34,7 @@ public class GameTests
     {
         Program.BuildScene();
         Assert.Contains("cursor default | outline Stick | label Stick | buttons -", Play("mouse 3 3"));
+        Assert.Contains("cursor default | outline Stick | label Stick | buttons -", Play("mouse 4 3"));
         Assert.Contains("cursor default | outline - | buttons -", Play("mouse 3 5"));
         Assert.Contains("cursor door | outline - | buttons -", Play("mouse 0 1"));
         Assert.Contains("cursor default | outline - | buttons -", Play("mouse 1 1"));

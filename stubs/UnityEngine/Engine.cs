@@ -1,5 +1,6 @@
 // A stand-in for Unity's engine, which can't be had here: the host's frame loop, stand-in only.
-// Run plays frames of 0.1 s: Start, Update, coroutines, then the trigger messages; Reset unloads the scene.
+// Run plays frames of 0.1 s: Start, Update, coroutines, then the trigger messages; Reset unloads the scene
+// (OnDestroy on each behaviour, as Unity sends it).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -35,6 +36,7 @@ namespace UnityEngine
             foreach (GameObject gameObject in objects)
             {
                 gameObject.destroyed = true;
+                gameObject.components.ForEach(component => Send(component, "OnDestroy"));
                 gameObject.components.ForEach(component => component.destroyed = true);
             }
             objects.Clear();
