@@ -113,37 +113,36 @@ public class ChangeRoom : MonoBehaviour
             doorIsOpen = false;
         }
 
-        ModeEnums.Rooms startRoomType;
-        ModeEnums.Rooms endRoomType;
+        ModeEnums.Rooms toRoomType;
+        ModeEnums.Rooms fromRoomType;
 
         // Example: with the character in RightRoomType, LeftRoomType is shown now; 2 seconds later
-        // RightRoomType is hidden and RoomCharacter becomes LeftRoomType. So startRoomType is the
-        // destination.
+        // RightRoomType is hidden and RoomCharacter becomes LeftRoomType.
         if (GameManager.RoomCharacter == RightRoomType)
         {
-            startRoomType = LeftRoomType;
-            endRoomType = RightRoomType;
+            toRoomType = LeftRoomType;
+            fromRoomType = RightRoomType;
         }
         else
         {
-            endRoomType = LeftRoomType;
-            startRoomType = RightRoomType;
+            fromRoomType = LeftRoomType;
+            toRoomType = RightRoomType;
         }
 
-        ChangeRoomSystem.Instance.ShowRoom(startRoomType);
+        ChangeRoomSystem.Instance.ShowRoom(toRoomType);
 
         if (ChangeRoomSystem.CBExitRoomEvent != null)
         {
             ChangeRoomSystem.CBExitRoomEvent(
-                ChangeRoomSystem.Instance.GetRoom(startRoomType).transform);
+                ChangeRoomSystem.Instance.GetRoom(toRoomType).transform);
         }
         //Pokaz width (pokaż docelowy pokój), ukryj widoczny pokój (w inny funkcjii podczas opadania)
-        StartCoroutine(HideRoomAfterTime(endRoomType, startRoomType, 2));
+        StartCoroutine(HideRoomAfterTime(fromRoomType, toRoomType, 2));
     }
-    IEnumerator HideRoomAfterTime(ModeEnums.Rooms fromRoomType, ModeEnums.Rooms ToRoomType, int v)
+    IEnumerator HideRoomAfterTime(ModeEnums.Rooms fromRoomType, ModeEnums.Rooms ToRoomType, int seconds)
     {
 
-        yield return new WaitForSeconds(v);
+        yield return new WaitForSeconds(seconds);
         // Closes the door, so it must be opened again before the next pass.
         doorIsOpen = false;
 
