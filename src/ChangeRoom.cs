@@ -16,7 +16,6 @@ public class ChangeRoom : MonoBehaviour
 
     [SerializeField]
     public Transform SpownTransform;
-    Vector3 Spown;
     public bool collisionDetected;
     private void OnTriggerStay2D(Collider2D other)
     {
@@ -51,8 +50,7 @@ public class ChangeRoom : MonoBehaviour
     {
         // Moves whichever collider entered, one second after the pass began.
         yield return new WaitForSeconds(1);
-        Spown = SpownTransform.position;
-        other.transform.position = Spown;
+        other.transform.position = SpownTransform.position;
 
     }
 
