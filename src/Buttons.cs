@@ -122,7 +122,7 @@ public class Buttons : MonoBehaviour
                     // switched on for it to show.
                     PlayerObjectsInteraction.Instance.Fire.SetActive(true);
                     PlayerObjectsInteraction.Instance.Fire.GetComponent<SpriteRenderer>().enabled = true;
-                    PlayerObjectsInteraction.Instance.Fire.GetComponent<SpriteRenderer>().transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
+                    PlayerObjectsInteraction.Instance.Fire.transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
                     GameManager.LastSceneIsAvailable = true;
                     Debug.Log("Rozpalam Serca iks de");
                 }
