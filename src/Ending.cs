@@ -2,15 +2,15 @@ using UnityEngine;
 
 public class Ending : MonoBehaviour
 {
-    bool t=true;
+    bool forestSceneWaiting=true;
     private void OnTriggerStay2D(Collider2D collider)
     {
         // Runs ForestScene only once per instance, for any collider staying inside.
-        if (t)
+        if (forestSceneWaiting)
         {
             TalkScripts.Instance.ForestScene();
 
-            t = false;
+            forestSceneWaiting = false;
         }
     }
 
