@@ -59,7 +59,7 @@ public class ObjectSelection : MonoBehaviour
     protected bool CheckIfMouseOverRoomChange(Collider2D selectedObject)
     {
         ChangeRoom RoomChange = selectedObject.GetComponent<ChangeRoom>();
-        Vector2 offset = new Vector2(0f, 0f);
+        Vector2 offset = Vector2.zero;
 
         if (RoomChange != null)
         {
@@ -131,7 +131,7 @@ public class ObjectSelection : MonoBehaviour
     {
         if (oval.GetComponent<SpriteRenderer>().enabled == true)
         {
-            oval.GetComponent<SpriteRenderer>().enabled = (false);
+            oval.GetComponent<SpriteRenderer>().enabled = false;
         }
         // Hiding an outline also clears the interactive flag and hides the name frame.
         iSeeInteractiveObject = false;
