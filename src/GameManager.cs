@@ -61,20 +61,20 @@ public class GameManager : MonoBehaviour
     public static bool TryCraftRecipe(ModeEnums.Recipe recipe)
     {
         // Not a pure check: on success the ingredients are removed from the inventory.
-        return IsEnoughItems(recipe);
+        return RemoveRecipeItems(recipe);
     }
-    private static bool IsEnoughItems(ModeEnums.Recipe recipe)
+    private static bool RemoveRecipeItems(ModeEnums.Recipe recipe)
     {
         switch (recipe)
         {
             case ModeEnums.Recipe.Fire:
                 // All counts are checked before any removal, so a failed recipe takes nothing.
-                // EnoughtItem alone would remove the sticks before finding Zapalki missing.
+                // RemoveItemIfEnough alone would remove the sticks before finding Zapalki missing.
                 if (!HasEnoughItem(ModeEnums.GameItems.Stick, 4) || !HasEnoughItem(ModeEnums.GameItems.Zapalki, 1))
                     return false;
                 return
-                    EnoughtItem(ModeEnums.GameItems.Stick, 4) &&
-                    EnoughtItem(ModeEnums.GameItems.Zapalki,1);
+                    RemoveItemIfEnough(ModeEnums.GameItems.Stick, 4) &&
+                    RemoveItemIfEnough(ModeEnums.GameItems.Zapalki,1);
 
             // Fried_fish can never be crafted.
             case ModeEnums.Recipe.Fried_fish:
@@ -84,9 +84,9 @@ public class GameManager : MonoBehaviour
                 if (!HasEnoughItem(ModeEnums.GameItems.Eggs, 2) || !HasEnoughItem(ModeEnums.GameItems.Milk, 1) || !HasEnoughItem(ModeEnums.GameItems.Pan, 1))
                     return false;
                 return
-                    EnoughtItem(ModeEnums.GameItems.Eggs, 2) &&
-                    EnoughtItem(ModeEnums.GameItems.Milk, 1) &&
-                    EnoughtItem(ModeEnums.GameItems.Pan, 1);
+                    RemoveItemIfEnough(ModeEnums.GameItems.Eggs, 2) &&
+                    RemoveItemIfEnough(ModeEnums.GameItems.Milk, 1) &&
+                    RemoveItemIfEnough(ModeEnums.GameItems.Pan, 1);
             default:
                 Debug.LogError("Cos jest grubo nie tak ;)");
                 return false;
@@ -96,7 +96,7 @@ public class GameManager : MonoBehaviour
     {
         return PlayerInventory.playerInventory[item] >= countNeed;
     }
-    private static bool EnoughtItem(ModeEnums.GameItems item, int countNeed = 1)
+    private static bool RemoveItemIfEnough(ModeEnums.GameItems item, int countNeed = 1)
     {
         if (PlayerInventory.playerInventory[item] >= countNeed)
         {
